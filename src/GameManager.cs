@@ -20,7 +20,7 @@ public class GameManager : MonoBehaviour {
    }
 
     public bool isKillAllEnemy() {
-        return false;
+        return allEnemys.Count == 0;
     }
 
     public bool isMissionComplete()

@@ -13,6 +13,7 @@ public class StartUI : MonoBehaviour {
         if (!isInit && GoogleMobileAd.IsInterstitialReady)
         {
             isInit = true;
+            showInt();
         }
     }
     void Update()
