@@ -39,7 +39,7 @@ public class GameManager : MonoBehaviour {
 
         int ordeal = MadLevel.GetOrdeal(MadLevel.currentLevelName, MadLevel.Type.Level);
         // Levels with ordeal 5 or lower only use spawners within 200 units of the player; later
-        // levels widen this to 500.
+        // levels widen this to 500. With none in range, any spawner is used.
         int spawnDistance = 500;
         if (ordeal <= 5)
         {
@@ -62,6 +62,8 @@ public class GameManager : MonoBehaviour {
                 canPut.Add(item);
             }
         }
+        if (canPut.Count == 0)
+            canPut.AddRange(AllSpawners);
 
         var spawners = new List<ZySpawner>();
         for (int i = 0; i < enemyNum; i++)
