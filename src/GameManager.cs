@@ -47,7 +47,7 @@ public class GameManager : MonoBehaviour {
         }
 
         var AllSpawners = SpawnerRoot.GetComponentsInChildren<ZySpawner>();
-        var EnPlayerC = GameObject.FindGameObjectWithTag("Player").transform.position;
+        var playerPosition = GameObject.FindGameObjectWithTag("Player").transform.position;
         var canEnterBySpawners = AllSpawners.Where(p=>p.PlayerCanEnter);
 
         if (canEnterBySpawners.Count() > 0)
@@ -57,7 +57,7 @@ public class GameManager : MonoBehaviour {
         var canPut = new List<ZySpawner>();
         foreach (var item in AllSpawners)
         {
-            if (Vector3.Distance(EnPlayerC, item.transform.position) < spawnDistance)
+            if (Vector3.Distance(playerPosition, item.transform.position) < spawnDistance)
             {
                 canPut.Add(item);
             }
