@@ -30,7 +30,6 @@ public class GameManager : MonoBehaviour {
 
     void Awake()
     {
-        var playerPos = GameObject.FindGameObjectWithTag("Player");
         // MadLevel.arguments is a comma-separated list; its first field is the number of enemies
         // to spawn in this level.
         string[] texts = MadLevel.arguments.Split(',');
@@ -65,7 +64,6 @@ public class GameManager : MonoBehaviour {
         if (canPut.Count == 0)
             canPut.AddRange(AllSpawners);
 
-        var spawners = new List<ZySpawner>();
         for (int i = 0; i < enemyNum; i++)
         {
             // Int Random.Range excludes the upper bound, so the index stays inside canPut. Several
