@@ -7,7 +7,7 @@ public class InitGame : MonoBehaviour
 
     public Text textLoading;
 
-    private float lastDeltaTime;
+    private float lastStepTime;
 
     private string loadingText = "Loading...";
 
@@ -29,12 +29,12 @@ public class InitGame : MonoBehaviour
     void Update()
     {
         // Uses real time, so the 0.08 s letter step keeps running even with timeScale at zero.
-        if (lastDeltaTime + 0.08 < Time.realtimeSinceStartup)
+        if (lastStepTime + 0.08 < Time.realtimeSinceStartup)
         {
             var texts = loadingText.Select(p => p.ToString()).ToArray();
             texts[zoomTextIndex] = "<size=26>" + loadingText[zoomTextIndex] + "</size>";
             textLoading.text = string.Join(string.Empty, texts);
-            lastDeltaTime = Time.realtimeSinceStartup;
+            lastStepTime = Time.realtimeSinceStartup;
             // Wraps to the first character after the last, so the enlarged letter loops through
             // the text.
             zoomTextIndex = zoomTextIndex + 1 < loadingText.Length ? zoomTextIndex + 1 : 0;
