@@ -16,7 +16,7 @@ public class InitGame : MonoBehaviour
     void Awake()
     {
         ZYADManager.instance.Init();
-        UMengManger.inter.Init();
+        UMengManger.instance.Init();
         ZyManager.InitZYCrossPromotion();
         // The start menu loads after a fixed 3 seconds, whether or not the services above have
         // finished.

@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class UMengManger : MonoBehaviour {
 
-	private static UMengManger _inter;
+	private static UMengManger _instance;
 	/// <summary>
 	/// Created on first access and kept across scene loads, so a single instance serves the whole
 	/// session.
 	/// </summary>
-	public static UMengManger inter{
+	public static UMengManger instance{
 		get{
-			if (_inter == null) {
+			if (_instance == null) {
 				GameObject ga = new GameObject ();
 				ga.AddComponent<UMengManger> ();
 				DontDestroyOnLoad (ga);
-				_inter = ga.GetComponent<UMengManger>();
+				_instance = ga.GetComponent<UMengManger>();
 			}
-			return _inter;	}
+			return _instance;	}
 	}
 
 	private string androidID="YOUR_UMENG_ANDROID_APP_KEY";

@@ -33,7 +33,7 @@ public class GameTests
 		var output = new StringWriter();
 		Console.SetOut(output);
 		Application.platform = RuntimePlatform.Android;
-		UMengManger.inter.Init();
+		UMengManger.instance.Init();
 		Assert.Equal("analytics: start YOUR_UMENG_ANDROID_APP_KEY Google Play\nanalytics: logging True\nanalytics: level Start begun\n", output.ToString());
 	}
 
